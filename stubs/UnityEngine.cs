@@ -117,18 +117,12 @@ namespace UnityEngine
 
         public Transform Find(string name) => children.Find(child => child.gameObject.name == name);
 
+        Vector3 origin => parent == null ? Vector3.zero : parent.position;
+
         public Vector3 position
         {
-            get
-            {
-                var origin = parent == null ? Vector3.zero : parent.position;
-                return new Vector3(origin.x + localPosition.x, origin.y + localPosition.y, origin.z + localPosition.z);
-            }
-            set
-            {
-                var origin = parent == null ? Vector3.zero : parent.position;
-                localPosition = new Vector3(value.x - origin.x, value.y - origin.y, value.z - origin.z);
-            }
+            get => new Vector3(origin.x + localPosition.x, origin.y + localPosition.y, origin.z + localPosition.z);
+            set => localPosition = new Vector3(value.x - origin.x, value.y - origin.y, value.z - origin.z);
         }
 
         public void Rotate(Vector3 angles)
