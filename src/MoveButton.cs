@@ -20,6 +20,7 @@ public class MoveButton : MonoBehaviour, IDragHandler, IBeginDragHandler, IDropH
 	/// Has three slots, so the dice container must have at most three children.
 	/// </summary>
 	Vector3[] startDicesPos = new Vector3[3];     // VI TRI BAN DAU
+	bool startDicesPosSaved;
 	int kq1,kq2,kq3;
 	public void OnBeginDrag(PointerEventData eventData) {
         // transform.parent.parent needs a child named "Number" with a Text component, or this line
@@ -29,15 +30,17 @@ public class MoveButton : MonoBehaviour, IDragHandler, IBeginDragHandler, IDropH
         // takes the last branch.
         if(number == 1)
         {
-            // Capture the dice layout only while this cover's PlayerPrefs flag reads 0, which is
-            // also the value for a missing key.
-            if (PlayerPrefs.GetInt("LuuViTri1") == 0)
+            // Capture the dice layout once for this object, and again while this cover's PlayerPrefs
+            // flag reads 0, which is also the value for a missing key. The flag is saved across
+            // launches but the layout is not.
+            if (PlayerPrefs.GetInt("LuuViTri1") == 0 || !startDicesPosSaved)
             {
                 for (int i = 0; i < dices.childCount; i++)
                 {
                     startDicesPos[i] = dices.GetChild(i).localPosition;
                 }
                 PlayerPrefs.SetInt("LuuViTri1", 1);
+                startDicesPosSaved = true;
             }
             // Random.Range with ints excludes the maximum, so each index lies in
             // 0..sprDices.Length - 1.
@@ -55,13 +58,14 @@ public class MoveButton : MonoBehaviour, IDragHandler, IBeginDragHandler, IDropH
             }
         }else if(number == 2)
         {
-            if (PlayerPrefs.GetInt("LuuViTri2") == 0)
+            if (PlayerPrefs.GetInt("LuuViTri2") == 0 || !startDicesPosSaved)
             {
                 for (int i = 0; i < dices.childCount; i++)
                 {
                     startDicesPos[i] = dices.GetChild(i).localPosition;
                 }
                 PlayerPrefs.SetInt("LuuViTri2", 1);
+                startDicesPosSaved = true;
             }
             kq1 = Random.Range(0, sprDices.Length);
             kq2 = Random.Range(0, sprDices.Length);
@@ -76,13 +80,14 @@ public class MoveButton : MonoBehaviour, IDragHandler, IBeginDragHandler, IDropH
             }
         }else if (number == 3)
         {
-            if (PlayerPrefs.GetInt("LuuViTri3") == 0)
+            if (PlayerPrefs.GetInt("LuuViTri3") == 0 || !startDicesPosSaved)
             {
                 for (int i = 0; i < dices.childCount; i++)
                 {
                     startDicesPos[i] = dices.GetChild(i).localPosition;
                 }
                 PlayerPrefs.SetInt("LuuViTri3", 1);
+                startDicesPosSaved = true;
             }
             kq1 = Random.Range(0, sprDices.Length);
             kq2 = Random.Range(0, sprDices.Length);
@@ -95,13 +100,14 @@ public class MoveButton : MonoBehaviour, IDragHandler, IBeginDragHandler, IDropH
             }
         }else
         {
-            if (PlayerPrefs.GetInt("LuuViTri4") == 0)
+            if (PlayerPrefs.GetInt("LuuViTri4") == 0 || !startDicesPosSaved)
             {
                 for (int i = 0; i < dices.childCount; i++)
                 {
                     startDicesPos[i] = dices.GetChild(i).localPosition;
                 }
                 PlayerPrefs.SetInt("LuuViTri4", 1);
+                startDicesPosSaved = true;
             }
             kq1 = Random.Range(0, sprDices.Length);
             kq2 = Random.Range(0, sprDices.Length);

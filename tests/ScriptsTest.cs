@@ -72,6 +72,24 @@ public class ScriptsTest
         Assert.Equal(1, PlayerPrefs.GetInt("LuuViTri" + number));
     }
 
+    // The flag stays saved from an earlier launch while this object's captured layout is new.
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void ThreeDiceKeepTheLayoutWhenTheFlagIsSavedFromAnEarlierLaunch(int number)
+    {
+        PlayerPrefs.SetInt("LuuViTri" + number, 1);
+        cover.number = number;
+        cover.OnBeginDrag(At(0, 0));
+        for (int i = 0; i < 3; i++)
+        {
+            Assert.InRange(Die(i).localPosition.x, layout[i].x - 10, layout[i].x + 10);
+            Assert.InRange(Die(i).localPosition.y, layout[i].y - 10, layout[i].y + 10);
+        }
+    }
+
     [Theory]
     [InlineData(1)]
     [InlineData(2)]
